@@ -56,6 +56,12 @@ namespace MixerMute
         internal partial class MuteCheckBoxCapture : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<nint, int>, global::Microsoft.FSharp.Core.Unit>
         {
             public global::Eldevo.Windows.Forms.MuteCheckBox @this;
+
+            public override global::Microsoft.FSharp.Core.Unit Invoke(global::System.Tuple<nint, int> x)
+            {
+                global::Eldevo.Windows.Forms.MuteCheckBox.controlValue(x.Item1, x.Item2, @this.Checked ? 1 : 0);
+                return null;
+            }
         }
     }
 }
