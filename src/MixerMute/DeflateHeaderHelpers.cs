@@ -26,8 +26,8 @@ namespace MixerMute
                 else
                 {
                     // Both header bytes are skipped without being checked.
-                    int num = this.@this.stream.ReadByte();
-                    num = this.@this.stream.ReadByte();
+                    this.@this.stream.ReadByte();
+                    this.@this.stream.ReadByte();
                 }
                 // Passing true leaves the underlying stream open after disposal.
                 return new DeflateStream(this.@this.stream, this.@this.mode, true);

@@ -12,15 +12,14 @@ namespace Zlib {
             public override System.IO.Compression.DeflateStream Invoke(Microsoft.FSharp.Core.Unit unitVar) {
                 if ((this.@this.mode == System.IO.Compression.CompressionMode.Compress)) {
                     // The two-byte zlib header goes out before any deflate data.
-                    this.@this.stream.WriteByte(((byte)(88)));
-                    this.@this.stream.WriteByte(((byte)(133)));
+                    this.@this.stream.WriteByte(88);
+                    this.@this.stream.WriteByte(133);
                 }
                 else {
-                    int headerByte;
                     // Both header bytes are skipped unchecked so DeflateStream starts at raw
                     // deflate data.
-                    headerByte = this.@this.stream.ReadByte();
-                    headerByte = this.@this.stream.ReadByte();
+                    this.@this.stream.ReadByte();
+                    this.@this.stream.ReadByte();
                 }
                 // Passing true keeps the underlying stream open when this DeflateStream is
                 // disposed.
