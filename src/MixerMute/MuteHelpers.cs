@@ -53,7 +53,7 @@ namespace MixerMute
         }
 
         [Serializable]
-        internal partial class MuteCheckBoxCapture : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<nint, int>, global::Microsoft.FSharp.Core.Unit>
+        internal class MuteCheckBoxCapture : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<nint, int>, global::Microsoft.FSharp.Core.Unit>
         {
             public global::Eldevo.Windows.Forms.MuteCheckBox @this;
 
